@@ -20,6 +20,15 @@ namespace TreeView
         public Page()
         {            
             InitializeComponent();
+
+            Node    documents = new Node("documents", "Documents", true, "TreeView;component/images/folder.png");
+            Node    folder = new Node("folder", "Folder", true, "TreeView;component/images/folder.png");
+            testTree.Nodes.Add(documents);
+            AddNodes(documents, 3);
+            documents.Nodes.Add(folder);
+            AddNodes(folder, 2);
+            testTree.ExpandAll();
+            terms.KeyDown += delegate(object s, System.Windows.Input.KeyEventArgs k) { if (k.Key == System.Windows.Input.Key.Enter) terms_EnterPressed(s, k); };
         }
 
         private void EnableEditing_Click(object sender, RoutedEventArgs e)
