@@ -22,9 +22,7 @@ namespace System.Windows
 
 		public static void Click(UIElement root, string name)
 		{
-			UIElement element = Find(root, name);
-			Raise(() => element.RaiseMouseLeftButtonDown(1));
-			Raise(element.RaiseMouseLeftButtonUp);
+			Press(root, name, name, 1);
 		}
 
 		public static void CtrlClick(UIElement root, string name)
@@ -43,9 +41,7 @@ namespace System.Windows
 		public static void DoubleClick(UIElement root, string name)
 		{
 			Click(root, name);
-			UIElement element = Find(root, name);
-			Raise(() => element.RaiseMouseLeftButtonDown(2));
-			Raise(element.RaiseMouseLeftButtonUp);
+			Press(root, name, name, 2);
 		}
 
 		public static void Type(UIElement root, string name, string text)
@@ -64,9 +60,7 @@ namespace System.Windows
 		/// </summary>
 		public static void Drag(UIElement root, string from, string to)
 		{
-			UIElement element = Find(root, from);
-			Raise(() => element.RaiseMouseLeftButtonDown(1));
-			Raise(Find(root, to).RaiseMouseLeftButtonUp);
+			Press(root, from, to, 1);
 		}
 
 		/// <summary>
@@ -110,6 +104,17 @@ namespace System.Windows
 				output.WriteLine(Screen(root));
 			}
 			Raise(app.RaiseExit);
+		}
+
+		/// <summary>
+		/// Presses the mouse button on one element and lets it go on the other, found after the
+		/// press, which may have rebuilt the page.
+		/// </summary>
+		private static void Press(UIElement root, string from, string to, int clickCount)
+		{
+			UIElement element = Find(root, from);
+			Raise(() => element.RaiseMouseLeftButtonDown(clickCount));
+			Raise(Find(root, to).RaiseMouseLeftButtonUp);
 		}
 
 		/// <summary>
