@@ -48,9 +48,8 @@ namespace TreeView
 
         void Sort_Click(object sender, RoutedEventArgs e)
         {
-            // Bits are combined: descending is 1, keep containers is 2, sort children is 4. For
-            // example, all three checked gives 7.
-            Tree.SortActions    actions = (Tree.SortActions)(((bool)sortChildren.IsChecked ? 4 : 0) | ((bool)sortDesc.IsChecked ? 1 : 0) | ((bool)sortKeepContainers.IsChecked ? 2 : 0));
+            // The checked options are combined into one set of flags.
+            Tree.SortActions    actions = ((bool)sortChildren.IsChecked ? Tree.SortActions.SortChildren : 0) | ((bool)sortDesc.IsChecked ? Tree.SortActions.Descending : 0) | ((bool)sortKeepContainers.IsChecked ? Tree.SortActions.KeepContainers : 0);
 
             // With a node selected, only that node's subtree is sorted. Otherwise the whole tree
             // is sorted.
