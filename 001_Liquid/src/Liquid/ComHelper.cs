@@ -18,15 +18,12 @@ namespace Liquid
 
         private static string GetImeName()
         {
-            string ret;
             if (_imeHelper == null)
             {
                 _imeHelper = System.Runtime.InteropServices.Automation.AutomationFactory.CreateObject("EnhancedCOMTools.IMEHelper");
             }
-            // The result is cast to string, so a null or non-string value from the COM call fails
-            // here.
-            ret = (string)_imeHelper.GetIMEName();
-            return ret;
+            // The result is cast to string, so a non-string value from the COM call fails here.
+            return (string)_imeHelper.GetIMEName();
         }
 
         /// <summary>
@@ -42,7 +39,7 @@ namespace Liquid
                 // twice.
                 isMsPinyinIme = GetImeName().Contains("微软拼音") || GetImeName().Contains("美式键盘");
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 // Any failure, including creating the COM object, is reported as false.
                 return isMsPinyinIme;
