@@ -45,11 +45,7 @@ namespace Liquid.Components
 		/// <returns>True if scripts and data is accessible, otherwise false.</returns>
 		private static bool CanAccess()
 		{
-			var result = false;
-
-			if (HtmlPage.IsEnabled) { result = true; }
-
-			return result;            
+			return HtmlPage.IsEnabled;
 		}
 	}
 }
