@@ -10,7 +10,7 @@ namespace Liquid.Components.Internal
     {
         private HistoryEvent _historyEvent;
 
-        #region Сonstructors
+        #region Constructors
 
         /// <summary>
         /// Leaves the entry null until the property is set.
